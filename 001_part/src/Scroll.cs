@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Scroll : MonoBehaviour
+{
+	public Transform scrollPosition;
+	public Transform player;
+		
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+		if(Input.touchCount > 0)
+		{
+			if(Input.GetTouch(0).phase == TouchPhase.Moved)
+			{
+				var zi = scrollPosition.position.y + Input.GetTouch(0).deltaPosition.y * Time.deltaTime;
+				
+				var yi = scrollPosition.position;
+				
+				var pos_y = yi.y = zi;
+				
+				var myas = scrollPosition.position = yi;		
+			
+				if(!(scrollPosition.position.y <= (float)0.1749138))
+					player.active = false;
+			}
+		}
+	}
+}
