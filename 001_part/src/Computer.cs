@@ -37,7 +37,7 @@ public class Computer : MonoBehaviour
 
     public static bool isComplete;
 
-    public shift shiftState;
+    public shiftState shiftState;
 
     public float nostimer;
 	public float nosPeriod;
@@ -103,7 +103,7 @@ public class Computer : MonoBehaviour
         // index 4.
         gearchnagespeed = (int)(GearSpeed[(int)(CurrentGear)]);
 
-        shiftState=shift.Nill;
+        shiftState=shiftState.Nill;
         isComplete = false;
         nosActive = false;
         nosActiveFirstTime = false;
