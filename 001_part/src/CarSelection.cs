@@ -36,7 +36,7 @@ public class CarSelection : MonoBehaviour {
 	public GameObject pricetarget;
 
 	public void Start () {
-		
+		carUserPlace.currentPlace("carSelection");
 
 		int Car2;
 	
@@ -122,6 +122,9 @@ public class CarSelection : MonoBehaviour {
 	      }
 	      
 	      
+		}
+	public void startracing(){  // function to load the race
+		Application.LoadLevel("carRace");
 		}
 	public void carSelect(){  // function to select the player car
 	     PlayerPrefs.SetInt("selectedCarID",layer1.spriteId);

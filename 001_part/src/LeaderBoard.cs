@@ -81,7 +81,7 @@ public void topScorePlayer ()
 	// Ranks shown start at 1, so the first row reads "1 : name".
 	int showCount = 1;
 	Debug.Log(" i am in topscoreplayer fun");
-	for(plCount=0;plCount < totalentries-1;plCount++)
+	for(plCount=0;plCount < totalentries;plCount++)
 	{
 	 
 	// assign custom structure values

@@ -24,7 +24,7 @@ public class c : MonoBehaviour {
 	}
 	public void carChnageRight()
 		{	
-			layer1.spriteId= totalNo;
+			layer1.spriteId= (layer1.spriteId+1)%totalNo;
 			layer2.spriteId=layer1.spriteId;
 			carLayerShadow.spriteId =layer1.spriteId;
 			diskA.spriteId=layer1.spriteId;
@@ -55,6 +55,7 @@ public class c : MonoBehaviour {
 			diskB.spriteId=layer1.spriteId;
 			target.SendMessage("changeWheelsPos",layer1.spriteId);
 			CarColor(layer1.spriteId);
+			CarNameFun(layer1.spriteId);
 
 		}
 

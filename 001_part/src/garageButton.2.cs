@@ -89,8 +89,15 @@ public class garageButton : MonoBehaviour {
 	}
 
 	
-	public void updatedata()
+	public void updatedata()  // saves the rickshaw's colours and decorations for the race
 	{
+		PlayerPrefs.SetInt("RickshawFrontcol", rickFront.spriteId);
+		PlayerPrefs.SetInt("RickshawBackcol", rickBack.spriteId);
+		for(int i = 0; i < Rickdecor.Length; i++)
+		{
+			PlayerPrefs.SetInt(Rickdecor[i].name, Rickdecor[i].spriteId);
+			PlayerPrefs.SetString(Rickdecor[i].name + "status", Rickdecor[i].active ? "true" : "false");
+		}
 	}
 	public void changebuttonSprite(string nameSprite,int ID)
 	{
