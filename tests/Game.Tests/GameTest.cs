@@ -1,30 +1,77 @@
 using System;
+using System.Collections.Generic;
+using Process = System.Diagnostics.Process;
+using ProcessStartInfo = System.Diagnostics.ProcessStartInfo;
 using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test is a new run of the start, with no saved prefs and the leaderboard unreachable unless it says otherwise.</summary>
+/// <summary>Each test is a new run of the start, with no saved prefs and the leaderboard unreachable unless it starts one.</summary>
 public abstract class GameTest : IDisposable
 {
+	protected const string NoServer = "http://127.0.0.1:9";
 	protected readonly StringWriter Log = new StringWriter();
 	protected readonly StringWriter Shown = new StringWriter();
+	readonly List<IDisposable> owned = new List<IDisposable>();
 
-	protected GameTest(string server = "http://127.0.0.1:9")
+	protected GameTest()
 	{
 		Debug.Out = Log;
 		Host.Out = Shown;
 		Screen.width = 800; Screen.height = 480;
-		Host.Setup(server, null);
+		Host.Setup(NoServer, null);
 		SceneRunner.Exceptions = 0;
 	}
 
+	/// <summary>The leaderboard stand-in on a free loopback port, with the game pointed at it (the prefs start anew).</summary>
+	protected ScoreoidServer StartServer()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		var server = new ScoreoidServer(port);
+		owned.Add(server);
+		Host.Setup(server.BaseUrl, null);
+		return server;
+	}
+
+	protected static void Post(ScoreoidServer server, string path, string username, int score)
+	{
+		using (var client = new HttpClient())
+			client.PostAsync(server.BaseUrl + path, new FormUrlEncodedContent(new Dictionary<string, string> { { "username", username }, { "score", score.ToString() } })).Result.EnsureSuccessStatusCode();
+	}
+
+	/// <summary>A whole run of the start in its own process, fed these commands; what it printed.</summary>
+	protected static string Play(string prefsFile, string commands)
+	{
+		var info = new ProcessStartInfo("dotnet", "Player.dll --server " + NoServer + " --prefs \"" + prefsFile + "\"")
+		{ WorkingDirectory = AppContext.BaseDirectory, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+		using (var p = Process.Start(info))
+		{
+			var output = p.StandardOutput.ReadToEndAsync();
+			p.StandardError.ReadToEndAsync();
+			p.StandardInput.Write(commands);
+			p.StandardInput.Close();
+			p.WaitForExit();
+			return output.Result;
+		}
+	}
+
 	protected static void Run(params string[] lines) { foreach (var line in lines) Host.Execute(line); }
-	protected static GameObject Obj(string name) { return GameObject.Find(name); }
 	protected static bool Active(string name) { return GameObject.Find(name) != null; }
 	protected static T Get<T>(string name) where T : class { return Host.Find(name).GetComponent<T>(); }
 	protected static string Text(string name) { return Get<tk2dTextMesh>(name).shown; }
 
-	public void Dispose() { Debug.Out = Console.Error; Host.Out = Console.Out; }
+	public void Dispose()
+	{
+		foreach (var o in owned) o.Dispose();
+		Debug.Out = Console.Error;
+		Host.Out = Console.Out;
+	}
 }
