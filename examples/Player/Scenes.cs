@@ -133,12 +133,12 @@ public static class Scenes
 		var resetOptions = Obj("resetbtnopt", paint, 0, 0, false);
 		var applyBtn = Obj("applyBtn", paint);
 		var costPaint = Text("costPaint", paint, "$ 500");
+		var picker = Add<colorcho>(Obj("colorPicker", paint), c => { c.Sp = layer2; c.colorPicker = Plain(260, 260, new Color(0.2f, 0.4f, 0.8f, 1)); c.imageX = 20; c.imageY = 30; });
 		Add<carPaint1>(paint, p =>
 		{
 			p.applyBtn = applyBtn.transform; p.upgradeSection = upgradeSection.transform; p.resetbtnopt = resetOptions.transform;
-			p.costPaint = costPaint.transform; p.backBtn = Obj("menuBackBtn", paint).transform;
+			p.costPaint = costPaint.transform; p.backBtn = Obj("menuBackBtn", paint).transform; p.colorPicker = picker.transform;
 		});
-		Add<colorcho>(Obj("colorPicker", paint), c => { c.Sp = layer2; c.colorPicker = Plain(260, 260, new Color(0.2f, 0.4f, 0.8f, 1)); c.imageX = 20; c.imageY = 30; });
 		var paintPopUpObj = Obj("paintPopUp", null, 0, 0, false);
 		Add<paintPopUp>(paintPopUpObj, p => p.popUp = paintPopUpObj.transform);
 		Add<SavingRickshaw>(Obj("paintSaver"), s =>
