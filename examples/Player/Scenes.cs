@@ -224,7 +224,7 @@ public static class Scenes
 		Add<tk2dSprite>(art);
 		Add<ArtButton>(art, a =>
 		{
-			a.ColorPicker = paint.transform; a.button = art.AddComponent<tk2dButton>(); a.backbutton = menuBack.transform;
+			a.ColorPicker = paint.transform; a.button = art.AddComponent<tk2dButton>();
 			a.resetBtn = reset.transform; a.applyBtn = apply.transform; a.twoBtns = twoBtns.transform; a.targetObjCar = rick.transform; a.hideThings = new Transform[0];
 		});
 		var garage = Obj("garageButton", null, -2.2f, -2);
@@ -233,7 +233,7 @@ public static class Scenes
 		{
 			g.RickshawPaintStuff = paint.transform; g.RickshawDecorStuff = decorStuff.transform; g.RickshawUpgradeStuff = upgrade.transform;
 			g.Slider1 = slider1.transform; g.Slider2 = slider2.transform; g.rickBack = back; g.rickFront = front; g.Rickdecor = decor;
-			g.button = garage.AddComponent<tk2dButton>(); g.backbutton = menuBack.transform; g.Applybutton = apply.transform; g.resetbutton = reset.transform;
+			g.button = garage.AddComponent<tk2dButton>(); g.Applybutton = apply.transform; g.resetbutton = reset.transform;
 			g.twoBtns = twoBtns.transform; g.resetbtnopt = resetOptions.transform;
 		});
 		Add<touchtest>(cam, t => { t.slider = slider1.transform; t.slider2 = slider2.transform; t.paint = paint.transform; });

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Process = System.Diagnostics.Process;
 using ProcessStartInfo = System.Diagnostics.ProcessStartInfo;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -19,8 +20,14 @@ public abstract class GameTest : IDisposable
 	protected readonly StringWriter Shown = new StringWriter();
 	readonly List<IDisposable> owned = new List<IDisposable>();
 
+	/// <summary>The game's static fields as a new process has them: each test starts from these.</summary>
+	static readonly List<KeyValuePair<System.Reflection.FieldInfo, object>> Statics = typeof(Movement).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => new KeyValuePair<System.Reflection.FieldInfo, object>(f, f.GetValue(null))).ToList();
+
 	protected GameTest()
 	{
+		foreach (var s in Statics) s.Key.SetValue(null, s.Value);
 		Debug.Out = Log;
 		Host.Out = Shown;
 		Screen.width = 800; Screen.height = 480;
