@@ -290,7 +290,7 @@ public static class Scenes
 		Add<Rickshawlift>(Obj("playerLift", player), l => { l.speed = 1; l.stopAngle = 20; l.rotSpd = 5; });
 		Add<RickSound>(Obj("rickSound", player));
 		var startButton = Obj("startButton", null, 0, -1.5f, false);
-		var nitroFlame = Obj("nitroFlame", player, -1, 0);
+		var nitroFlame = Obj("nitroFlame", player, -1, 0, false);
 		Add<TimedObjectDestructor>(Obj("nitroBurst", nitroFlame), t => t.timeOut = 1.5f);
 		var hud = Obj("hud");
 		Add<Movement>(player, m =>

@@ -163,14 +163,13 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		static List<string> drawn = new List<string>(), lastFrame = new List<string>();
-		/// <summary>The texts that OnGUI wrote in the last whole frame.</summary>
-		public static IEnumerable<string> Drawn { get { return lastFrame; } }
+		static readonly List<string> drawn = new List<string>();
+		/// <summary>The texts that OnGUI wrote in the last frame.</summary>
+		public static IEnumerable<string> Drawn { get { return drawn.ToList(); } }
 
 		internal static void BeginFrame()
 		{
-			lastFrame = drawn;
-			drawn = new List<string>();
+			drawn.Clear();
 			matrix = Matrix4x4.identity;
 		}
 		static bool Down(Rect r) { return Input.mouseDown && r.Contains(Event.current.mousePosition); }
