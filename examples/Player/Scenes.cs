@@ -284,9 +284,10 @@ public static class Scenes
 		var gearStick = Obj("gearStick", null, 3, -2);
 		Add<AudioSource>(gearStick);
 		Add<rotate>(gearStick);
-		Add<RacingMan>(Obj("driver", player));
+		var driver = Obj("driver", player);
+		Add<RacingMan>(driver, r => r.sprite = Sprite("sprite", driver, 2));
 		var idle = Obj("idleDriver", player);
-		Add<mananimation>(idle);
+		Add<mananimation>(idle, m => m.sprite = Sprite("sprite", idle, 2));
 		Add<Rickshawlift>(Obj("playerLift", player), l => { l.speed = 1; l.stopAngle = 20; l.rotSpd = 5; });
 		Add<RickSound>(Obj("rickSound", player));
 		var startButton = Obj("startButton", null, 0, -1.5f, false);

@@ -69,6 +69,7 @@ public class RaceTests : GameTest
 		float speed = Player.speed;
 		Run("press player changeGear");
 		Assert.Equal(indicator, GearIndi.index);
+		Assert.Equal(3, Get<RacingMan>("driver").sprite.spriteId);
 		Assert.Equal(2, Player.CurrentGear);
 		Assert.True(Active("gear2"));
 		Assert.False(Active("gear1"));
