@@ -50,7 +50,6 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(string className) { return AddComponent(SceneRunner.FindType(className)); }
 
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public T GetComponent<T>() where T : class { return components.OfType<T>().FirstOrDefault(); }
 		public Component GetComponent(string type)
 		{
@@ -64,7 +63,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName) { SceneRunner.Send(this, methodName, false, null); }
 		public void SendMessage(string methodName, object value) { SceneRunner.Send(this, methodName, true, value); }
 		public void BroadcastMessage(string methodName) { Broadcast(methodName, false, null); }
-		public void BroadcastMessage(string methodName, object value) { Broadcast(methodName, true, value); }
 		void Broadcast(string methodName, bool hasArg, object value)
 		{
 			SceneRunner.Send(this, methodName, hasArg, value);
@@ -90,11 +88,9 @@ namespace UnityEngine
 		public Camera camera { get { return gameObject.camera; } }
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public void BroadcastMessage(string methodName) { gameObject.BroadcastMessage(methodName); }
 	}
 
 	public class Behaviour : Component
@@ -116,7 +112,6 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		/// <summary>Setting the parent keeps the world position, as the engine does.</summary>
 		public Transform parent
@@ -145,13 +140,9 @@ namespace UnityEngine
 		internal string Path { get { return (parentTransform == null ? "" : parentTransform.Path) + "/" + name; } }
 
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 		public Transform FindChild(string childName) { return children.FirstOrDefault(c => c.name == childName); }
-		public Transform Find(string childName) { return FindChild(childName); }
 		public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
@@ -216,7 +207,6 @@ namespace UnityEngine
 		public static void Step()
 		{
 			Time.time += FrameTime;
-			Time.frameCount++;
 			var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (var c in live) Wake(c);
 			foreach (var c in live.Where(c => !c.started)) { c.started = true; if (Live(c)) Call(c, "Start"); }

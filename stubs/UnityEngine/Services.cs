@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get { return SceneRunner.FrameTime; } }
-		public static int frameCount { get; internal set; }
 	}
 
 	public static class Screen
@@ -28,7 +27,6 @@ namespace UnityEngine
 		/// <summary>Where the log goes: standard error unless the host sets another writer.</summary>
 		public static TextWriter Out = Console.Error;
 		public static void Log(object message) { Out.WriteLine(message); }
-		public static void LogWarning(object message) { Out.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Out.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { SceneRunner.Exceptions++; Out.WriteLine("Exception: " + e); }
 	}
@@ -86,7 +84,7 @@ namespace UnityEngine
 		public static void Quit() { PlayerPrefs.Save(); SceneRunner.QuitRequested = true; }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space, Menu }
+	public enum KeyCode { None, Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -108,8 +106,6 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-		public static Vector3 mousePosition { get { return new Vector3(guiMouse.x, Screen.height - guiMouse.y, 0); } }
-		public static bool GetMouseButton(int button) { return mouseDown; }
 	}
 
 	public sealed class WWWForm
@@ -179,7 +175,6 @@ namespace UnityEngine
 		public static bool Button(Rect r, Texture image) { return Down(r); }
 		public static bool RepeatButton(Rect r, Texture image) { return Down(r); }
 		public static void Box(Rect r, string text, GUIStyle style) { drawn.Add(text); }
-		public static void Label(Rect r, string text) { drawn.Add(text); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { }
 	}
 
