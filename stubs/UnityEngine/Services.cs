@@ -119,11 +119,9 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<Tuple<string, string>> reply;
-		public readonly string url;
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			reply = Post(url, form);
 		}
 
@@ -142,7 +140,6 @@ namespace UnityEngine
 		internal void Wait() { reply.Wait(); }
 		public string error { get { return isDone ? reply.Result.Item2 : null; } }
 		public string data { get { return isDone ? reply.Result.Item1 : ""; } }
-		public string text { get { return data; } }
 	}
 
 	public class GUIStyle { }
@@ -172,7 +169,6 @@ namespace UnityEngine
 
 		public static bool Button(Rect r, string text) { drawn.Add(text); return Down(r); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, text); }
-		public static bool Button(Rect r, Texture image) { return Down(r); }
 		public static bool RepeatButton(Rect r, Texture image) { return Down(r); }
 		public static void Box(Rect r, string text, GUIStyle style) { drawn.Add(text); }
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { }
