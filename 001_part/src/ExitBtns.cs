@@ -27,6 +27,9 @@ public class ExitBtns : MonoBehaviour {
 		obj[0].active = true;
 		obj[1].active = true;
 		obj[2].active = true;
+		// The tutorial comes back if the back key hid it while it was up.
+		if(PlayerPrefs.GetInt("tutorialShow")==0 && PlayerPrefs.GetInt("tutorialShowOnLaunch")==0)
+		Tutorialwindow.active = true;
         Username.closeApp = false;
 
         ExitPopup.active = false;

@@ -80,7 +80,7 @@ public static class Scenes
 		var board = Obj("leaderboard");
 		Add<LeaderBoard>(board, l => { l.playerName = Many(10, i => Text("name" + (i + 1), board)); l.playerScore = Many(10, i => Text("score" + (i + 1), board)); });
 
-		var hidden = new[] { splash.transform, board.transform, hud.transform };
+		var hidden = new[] { board.transform, hud.transform, bg.transform };
 		var exitPopup = Obj("ExitPopup", null, 0, 0, false);
 		Add<Exit>(Obj("exit"), e => { e.ExitPopup = exitPopup.transform; e.Tutorialwindow = tutorialWindow.transform; e.hideobj = hidden; });
 		Add<ExitBtns>(exitPopup, e => { e.ExitPopup = exitPopup.transform; e.Tutorialwindow = tutorialWindow.transform; e.obj = hidden; });

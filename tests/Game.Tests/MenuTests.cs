@@ -118,13 +118,32 @@ public class MenuTests : GameTest
 		Assert.False(Active("tutorialWindow"));
 		Assert.False(Active("leaderboard"));
 		Assert.False(Active("hud"));
+		Assert.False(Active("background"));
 		Assert.False(music.isPlaying);
 
+		// On a first launch Cancel brings the tutorial back; the username window and the menu wait for its OK.
 		Run("press ExitPopup CancelBtn", "wait 0.1");
 		Assert.False(Active("ExitPopup"));
 		Assert.True(Active("leaderboard"));
 		Assert.True(Active("hud"));
+		Assert.True(Active("background"));
 		Assert.True(music.isPlaying);
+		Assert.True(Active("tutorialWindow"));
+		Assert.False(Active("userNameWin"));
+		Assert.False(Active("splash"));
+		Run("press tutorialTick OkBtn", "wait 0.2");
+		Assert.True(Active("userNameWin"));
+
+		// Once the tutorial was closed, by OK this launch or by the tick before, Cancel leaves it shut.
+		Run("key escape", "press ExitPopup CancelBtn", "wait 0.1");
+		Assert.False(Active("tutorialWindow"));
+		Assert.True(Active("userNameWin"));
+		PlayerPrefs.SetString("username", "asha");
+		PlayerPrefs.SetInt("tutorialShow", 1);
+		PlayerPrefs.SetInt("tutorialShowOnLaunch", 0);
+		Run("load mainMenufinal", "wait 0.2", "key escape", "press ExitPopup CancelBtn", "wait 0.1");
+		Assert.False(Active("tutorialWindow"));
+		Assert.True(Active("splash"));
 
 		Run("key escape", "press ExitPopup OkBtn");
 		Assert.False(SceneRunner.QuitRequested);
