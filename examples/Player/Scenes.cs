@@ -172,6 +172,7 @@ public static class Scenes
 		var rick = Obj("rickshaw", null, -2, -0.8f);
 		tk2dSprite front = Sprite("rickFront", rick), back = Sprite("rickBack", rick);
 		var decor = Many(Decorations.Length, i => Sprite(Decorations[i], rick, 0, 0, 0, false));
+		Add<Rickshaw>(rick, r => { r.rickF = front; r.rickB = back; r.RickParts = decor; });
 
 		// The paint section: the colour buttons for the front and the back, and the two sliders.
 		var paint = Obj("paintStuff", null, 0, 0, false);

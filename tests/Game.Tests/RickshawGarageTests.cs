@@ -72,6 +72,8 @@ public class RickshawGarageTests : GameTest
 	public void TheRickshawIsSavedWhenTheUpgradesOpenAndTheRaceAndTheFileShowIt()
 	{
 		Application.dataPath = Directory.CreateTempSubdirectory().FullName;
+		var prefs = Path.GetTempFileName();
+		Host.Setup(NoServer, prefs);
 		Run("load rickshawGarage", "wait 0.1", "press artButton RickDecoreStuff", "touch frontColor4", "touch backColor7",
 			"press artButton RickDecoreStuff", "wait 0.1", "touch motifOption2", "press garageButton gargeButtonPressed", "wait 0.1");
 		Assert.Equal(4, PlayerPrefs.GetInt("RickshawFrontcol"));
@@ -90,5 +92,12 @@ public class RickshawGarageTests : GameTest
 		Assert.True(Active("playerRick/Motif"));
 		Assert.Equal(1, Sprite("playerRick/Motif"));
 		Assert.False(Active("playerRick/strips"));
+
+		// The next launch's garage opens on the kept rickshaw, and opening the upgrades keeps it for the race.
+		Application.Quit();
+		var next = Play(prefs, "load rickshawGarage\nwait 0.1\nshow\npress garageButton gargeButtonPressed\nwait 0.1\nload " + Scenes.Race + "\nwait 0.1\nshow\n");
+		foreach (var shown in new[] { "rickshaw/rickFront sprite=4 ", "rickshaw/rickBack sprite=7 ", "rickshaw/Motif sprite=1 ", "playerRick/rickF sprite=4 ", "playerRick/rickB sprite=7 ", "playerRick/Motif sprite=1 " })
+			Assert.Contains(shown, next);
+		Assert.DoesNotContain("rickshaw/strips", next);
 	}
 }
