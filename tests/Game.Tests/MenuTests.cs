@@ -5,6 +5,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
 	static readonly string[] FirstFour = { "garageBtn", "leaderboardBtn", "profileBtn", "storeBtn" };
+	static readonly string[] HiddenByTheBackKey = { "leaderboard", "hud", "background" };
 
 	[Fact]
 	public void FirstLaunchShowsTheTutorialWhoseTickTogglesAndWhoseOkLetsTheUsernameWindowOpen()
@@ -116,17 +117,13 @@ public class MenuTests : GameTest
 		Run("key escape", "wait 0.1");
 		Assert.True(Active("ExitPopup"));
 		Assert.False(Active("tutorialWindow"));
-		Assert.False(Active("leaderboard"));
-		Assert.False(Active("hud"));
-		Assert.False(Active("background"));
+		foreach (var o in HiddenByTheBackKey) Assert.False(Active(o));
 		Assert.False(music.isPlaying);
 
 		// On a first launch Cancel brings the tutorial back; the username window and the menu wait for its OK.
 		Run("press ExitPopup CancelBtn", "wait 0.1");
 		Assert.False(Active("ExitPopup"));
-		Assert.True(Active("leaderboard"));
-		Assert.True(Active("hud"));
-		Assert.True(Active("background"));
+		foreach (var o in HiddenByTheBackKey) Assert.True(Active(o));
 		Assert.True(music.isPlaying);
 		Assert.True(Active("tutorialWindow"));
 		Assert.False(Active("userNameWin"));
