@@ -32,14 +32,14 @@ public class CompRickLift : MonoBehaviour
             needleAngle = Mathf.Lerp(topSpeedAngle, stopAngle, needleSpeedFac);
 
 
-            Quaternion targetRot = Quaternion.Euler(transform.rotation.x, transform.rotation.y, needleAngle);
+            Quaternion targetRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, needleAngle);
             // Slerp by deltaTime * rotSpd eases the needle toward the target instead of snapping;
             // a larger rotSpd turns faster.
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRot, Time.deltaTime * rotSpd);
         }
         else {
             // With check false, the needle eases back to zero degrees.
-            Quaternion targetRot = Quaternion.Euler(transform.rotation.x, transform.rotation.y, (float)0);
+            Quaternion targetRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, (float)0);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRot, Time.deltaTime * rotSpd);
 
         }

@@ -40,7 +40,7 @@ public IEnumerator getBestScore ()
 	if(www.error == null)
 	Debug.Log("request completed!: " + www.data);
 	   else
-	     Debug.Log("WWW Error: "+ www.error);
+	     { Debug.Log("WWW Error: "+ www.error); yield break; }
 	
 	System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
 	// With no resolver the parser fetches no external entities or DTDs.
@@ -49,7 +49,8 @@ public IEnumerator getBestScore ()
 	// so based on the db structure
 	// there is a need to get this data one by one
 	// into the local variable
-	xmlDoc.LoadXml(www.data);
+	// A reply that is not XML leaves the board as it is.
+	try { xmlDoc.LoadXml(www.data); } catch (System.Xml.XmlException) { yield break; }
 	System.Xml.XmlNodeList levelsList = xmlDoc.GetElementsByTagName("player");
 	Debug.Log(levelsList.Count);
 	totalentries = levelsList.Count;

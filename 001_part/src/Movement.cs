@@ -531,6 +531,7 @@ public class Movement : MonoBehaviour{
 				}
 				if(Time.time>nostimer)
 				{
+					if(animObj.active)		// the boost was given only if the flame came on
 					speed-=nosSpeedAcc;
 					animObj.active=false;
 					nosActive=false;

@@ -23,14 +23,14 @@ if(check == true) {
 // Lerp clamps the ratio to 0..1, so speed 0 gives topSpeedAngle and any speed at or above topSpeed
 // gives stopAngle.
 needleAngle = Mathf.Lerp(topSpeedAngle, stopAngle,speed/topSpeed);
-Quaternion rot = Quaternion.Euler(transform.rotation.x,transform.rotation.y,needleAngle);
+Quaternion rot = Quaternion.Euler(transform.eulerAngles.x,transform.eulerAngles.y,needleAngle);
 // Slerp by deltaTime*rotSpd eases the needle toward the target rather than snapping.
 transform.rotation = Quaternion.Slerp(transform.rotation, rot,Time.deltaTime*rotSpd);
 }
 else
 {
 // With check false the needle settles back to a z angle of 0.
-Quaternion brake = Quaternion.Euler(transform.rotation.x,transform.rotation.y,0f);
+Quaternion brake = Quaternion.Euler(transform.eulerAngles.x,transform.eulerAngles.y,0f);
 transform.rotation = Quaternion.Slerp(transform.rotation, brake,Time.deltaTime*rotSpd);
 }
 }

@@ -154,7 +154,8 @@ public class Username : UnityEngine.MonoBehaviour
 		// reply.
 		xmlDoc.XmlResolver = null;
 		
-		xmlDoc.LoadXml(www.data);
+		// A reply that is not XML counts as a failed request: both buttons come back.
+		try { xmlDoc.LoadXml(www.data); } catch (System.Xml.XmlException) {playerexit = true;label=  "Internet issue.........";statusText.text= label;statusText.Commit();skipBtn.active = true;enterBtn.active = true;yield break;}
 		
 		// Any error element in the reply counts as a taken name. Both buttons come back so the
 		// player can retry or skip.

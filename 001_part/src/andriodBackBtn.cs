@@ -10,7 +10,7 @@ public class andriodBackBtn : MonoBehaviour {
 
 	public void Update ()
 	{ 
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			target.SendMessage(messageName);
 		}

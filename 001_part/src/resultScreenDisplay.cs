@@ -44,6 +44,8 @@ public class resultScreenDisplay : UnityEngine.MonoBehaviour
 	/// Reveals result rows sec apart, e.g. with sec 0.5 the total appears 3 s after the background.
 	/// </summary>
 	public virtual System.Collections.IEnumerator  Display (){
+		// Clearing run stops Update from starting Display again.
+		resultScreenDisplay.run = false;
 		bg.active = true;
 		yield return new UnityEngine.WaitForSeconds(sec);
 		playerTime.active = true;
@@ -58,8 +60,6 @@ public class resultScreenDisplay : UnityEngine.MonoBehaviour
 		yield return new UnityEngine.WaitForSeconds(sec);
 		total.active = true;
 		yield return new UnityEngine.WaitForSeconds(sec);
-		// Clearing run stops Update from starting Display again.
-		resultScreenDisplay.run = false;
 		done = true;
 		// The registration prompt takes precedence over popUp, and the buttons follow it 0.1 s
 		// later.

@@ -43,8 +43,8 @@ public class rotate : UnityEngine.MonoBehaviour
 			float a = UnityEngine.Mathf.LerpAngle(minAngle, maxAngle, 2 * delay * 0.05f);
 			this.transform.eulerAngles = new UnityEngine.Vector3(0, 0, a);
 			// -0.1736482 is the quaternion z for -20 degrees (sin of -10 degrees). At that angle
-			// the stick swings back toward 0.
-			if (this.transform.rotation.z == - 0.1736482f)
+			// (within float rounding) the stick swings back toward 0.
+			if (UnityEngine.Mathf.Abs(this.transform.rotation.z + 0.1736482f) < 0.0001f)
 			{
 				maxAngle = 0;second = true;
 			}
@@ -52,7 +52,7 @@ public class rotate : UnityEngine.MonoBehaviour
 			{
 				delay = delay + 1;
 			}
-			if (this.transform.rotation.z == 0 && second == j)
+			if (UnityEngine.Mathf.Abs(this.transform.rotation.z) < 0.0001f && second == j)
 			{
 				abc = false;second = false;
 			}

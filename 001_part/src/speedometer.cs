@@ -18,8 +18,8 @@ public class speedometer : UnityEngine.MonoBehaviour
 		topSpeedAngle = 0;
 		needleAngle = 0;
 		this.transform.rotation = UnityEngine.Quaternion.Euler(
-		this.transform.rotation.x,
-		this.transform.rotation.y,
+		this.transform.eulerAngles.x,
+		this.transform.eulerAngles.y,
 		- 1 );
 		
 		UnityEngine.Debug.Log("speed of seedo meter ->"+speed);
@@ -35,10 +35,10 @@ public class speedometer : UnityEngine.MonoBehaviour
 		// clamps, so higher speeds stay at -180.
 		dest = speed/topSpeed;
 		needleAngle = UnityEngine.Mathf.Lerp(topSpeedAngle, stopAngle, dest);
-		target = UnityEngine.Quaternion.Euler(this.transform.rotation.x, this.transform.rotation.y, needleAngle);
+		target = UnityEngine.Quaternion.Euler(this.transform.eulerAngles.x, this.transform.eulerAngles.y, needleAngle);
 		this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, target, UnityEngine.Time.deltaTime * rotSpd);
 		}else{
-		target1 = UnityEngine.Quaternion.Euler(this.transform.rotation.x, this.transform.rotation.y, -1);
+		target1 = UnityEngine.Quaternion.Euler(this.transform.eulerAngles.x, this.transform.eulerAngles.y, -1);
 		this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, target1, UnityEngine.Time.deltaTime * 2);
 		}
 	}

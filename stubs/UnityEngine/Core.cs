@@ -136,7 +136,7 @@ namespace UnityEngine
 			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
-		public Vector3 eulerAngles { set { rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		internal string Path { get { return (parentTransform == null ? "" : parentTransform.Path) + "/" + name; } }
 
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
@@ -220,6 +220,7 @@ namespace UnityEngine
 			coroutines.RemoveAll(co => co.done);
 			GUI.BeginFrame();
 			foreach (var c in live) if (Live(c)) Call(c, "OnGUI");
+			Input.EndFrame();
 			if (requestedLevel != null) Load(requestedLevel);
 		}
 

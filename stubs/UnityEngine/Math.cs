@@ -51,6 +51,17 @@ namespace UnityEngine
 		}
 		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
 
+		/// <summary>The degrees that Euler takes back to this rotation, each from 0 to 360.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Func<double, float> deg = r => { var d = (float)(r * 180 / Math.PI); return d < 0 ? d + 360 : d; };
+				double sx = Math.Max(-1, Math.Min(1, 2 * (w * x - y * z)));
+				return new Vector3(deg(Math.Asin(sx)), deg(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))), deg(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y, a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,

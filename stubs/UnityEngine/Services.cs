@@ -106,6 +106,10 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		/// <summary>Held now and not at the end of the last frame.</summary>
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !heldLastFrame.Contains(key); }
+		static readonly HashSet<KeyCode> heldLastFrame = new HashSet<KeyCode>();
+		internal static void EndFrame() { heldLastFrame.Clear(); heldLastFrame.UnionWith(keys); }
 	}
 
 	public sealed class WWWForm

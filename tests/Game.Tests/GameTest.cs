@@ -38,14 +38,38 @@ public abstract class GameTest : IDisposable
 	/// <summary>The leaderboard stand-in on a free loopback port, with the game pointed at it (the prefs start anew).</summary>
 	protected ScoreoidServer StartServer()
 	{
+		var server = new ScoreoidServer(FreePort());
+		owned.Add(server);
+		Host.Setup(server.BaseUrl, null);
+		return server;
+	}
+
+	/// <summary>A loopback server that answers every request 200 with this body, the game pointed at it (the prefs start anew).</summary>
+	protected void StartServer(string body)
+	{
+		var listener = new HttpListener();
+		string url = "http://127.0.0.1:" + FreePort();
+		listener.Prefixes.Add(url + "/");
+		listener.Start();
+		owned.Add(listener);
+		System.Threading.Tasks.Task.Run(async () =>
+		{
+			while (listener.IsListening)
+			{
+				try { var c = await listener.GetContextAsync(); var bytes = System.Text.Encoding.UTF8.GetBytes(body); c.Response.OutputStream.Write(bytes, 0, bytes.Length); c.Response.Close(); }
+				catch (Exception) { return; }
+			}
+		});
+		Host.Setup(url, null);
+	}
+
+	static int FreePort()
+	{
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		var server = new ScoreoidServer(port);
-		owned.Add(server);
-		Host.Setup(server.BaseUrl, null);
-		return server;
+		return port;
 	}
 
 	protected static void Post(ScoreoidServer server, string path, string username, int score)

@@ -55,6 +55,19 @@ public class LeaderboardTests : GameTest
 	}
 
 	[Fact]
+	public void AReplyThatIsNotXmlSaysSoAndGivesTheButtonsBack()
+	{
+		StartServer("Service Unavailable");
+		OpenUsernameWindow();
+		Run("type userNameText asha", "press Username EnterBtnPressed", "wait 0.2");
+		Assert.Equal("Internet issue.........", Text("statusText"));
+		Assert.True(Active("enterBtn"));
+		Assert.True(Active("skipBtn"));
+		Assert.False(PlayerPrefs.HasKey("username"));
+		Assert.Equal(0, SceneRunner.Exceptions);
+	}
+
+	[Fact]
 	public void SkipOpensTheMenuWithoutAName()
 	{
 		OpenUsernameWindow();

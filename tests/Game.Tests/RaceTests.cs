@@ -109,6 +109,21 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
+	public void NitroPastTheRedMarkGivesNoBoostAndTakesNoneAway()
+	{
+		PlayerPrefs.SetInt("NosLevel0", 3);
+		StartRace();
+		for (int f = 0; f < 900 && Player.state != shiftState.Bad; f++) SceneRunner.Step();
+		float speed = Player.speed;
+		Run("press player changeNosDisp");
+		Assert.False(Active("nitroFlame"));
+		Assert.InRange(Player.speed - speed, 0, 0.1f);
+		for (int f = 0; f < 90 && Player.nosActive; f++) { speed = Player.speed; SceneRunner.Step(); }
+		Assert.False(Player.nosActive);
+		Assert.InRange(Player.speed - speed, 0, 0.1f);
+	}
+
+	[Fact]
 	public void AtTheFirstLevelsThereIsNoNitroAndNoExtraAcceleration()
 	{
 		PlayerPrefs.SetInt("NosLevel0", 1);
@@ -214,10 +229,12 @@ public class RaceTests : GameTest
 	public void TheHundredAndFifthWinRaisesTheLevelAndShowsThePopupWhichCloses()
 	{
 		Result(20, 104);
-		Run("wait 6");
+		for (int f = 0; f < 180 && !Active("levelUpPopup"); f++) SceneRunner.Step();
 		Assert.Equal(3, PlayerPrefs.GetInt("PlayerLevel"));
 		Assert.True(Active("levelUpPopup"));
 		Run("press levelUpPopup backButton", "wait 0.2");
+		Assert.False(Active("levelUpPopup"));
+		Run("wait 4");
 		Assert.False(Active("levelUpPopup"));
 	}
 
