@@ -45,25 +45,18 @@ public class LeaderboardTests : GameTest
 	}
 
 	[Fact]
-	public void WithTheServerDownRegistrationSaysSoAndGivesTheButtonsBack()
+	public void WithTheServerDownOrAReplyThatIsNotXmlRegistrationSaysSoAndGivesTheButtonsBack()
 	{
-		OpenUsernameWindow();
-		Run("type userNameText asha", "press Username EnterBtnPressed", "wait 0.2");
-		Assert.Equal("Internet issue.........", Text("statusText"));
-		Assert.True(Active("enterBtn"));
-		Assert.True(Active("skipBtn"));
-	}
-
-	[Fact]
-	public void AReplyThatIsNotXmlSaysSoAndGivesTheButtonsBack()
-	{
-		StartServer("Service Unavailable");
-		OpenUsernameWindow();
-		Run("type userNameText asha", "press Username EnterBtnPressed", "wait 0.2");
-		Assert.Equal("Internet issue.........", Text("statusText"));
-		Assert.True(Active("enterBtn"));
-		Assert.True(Active("skipBtn"));
-		Assert.False(PlayerPrefs.HasKey("username"));
+		foreach (var notXml in new[] { false, true })
+		{
+			if (notXml) StartServer("Service Unavailable");
+			OpenUsernameWindow();
+			Run("type userNameText asha", "press Username EnterBtnPressed", "wait 0.2");
+			Assert.Equal("Internet issue.........", Text("statusText"));
+			Assert.True(Active("enterBtn"));
+			Assert.True(Active("skipBtn"));
+			Assert.False(PlayerPrefs.HasKey("username"));
+		}
 		Assert.Equal(0, SceneRunner.Exceptions);
 	}
 
