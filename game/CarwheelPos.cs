@@ -117,8 +117,7 @@ public tk2dSprite sprite;
 	
 	}
 		public void CarNameFun(int id){
-		bool value=true;
-		if (carUserPlace.carSelection==value){
+		if (carUserPlace.carSelection==true){
 			if(id==0){
 			  carName.text="9ff-GT9-R";
 			  } else if(id==1){

@@ -22,8 +22,7 @@ public class CompRickLift : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool Baad = true;
-        if (check == Baad)
+        if (check == true)
         {
             // A speed of 0 gives topSpeedAngle and topSpeed gives stopAngle; Lerp clamps ratios
             // above 1.

@@ -126,14 +126,13 @@ public class Computer : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool Baad = true;
         float tempSpeed = speed;
-        if (Signals.isready == Baad)
+        if (Signals.isready == true)
         {
 
             // On the first ready frame, raise the lever and record the start time for the race
             // timer and the lever.
-            if (firstStart == Baad)
+            if (firstStart == true)
             {
                 CompRickLift.check = true;
                 firstStart = false;
@@ -168,7 +167,7 @@ public class Computer : MonoBehaviour
                 CompRickLift.check = false;
             }
             // After a shift, speed climbs 0.01 * acc per frame until it reaches increaseSp.
-            if (incSp == Baad)
+            if (incSp == true)
             {
                 if (!(speed >= increaseSp))
                 {
@@ -385,10 +384,9 @@ public class Computer : MonoBehaviour
     public virtual void  ActivateNos()
     {
   
-        bool Baad = true;
-        if (nosActive == Baad)
+        if (nosActive == true)
         {
-            if (nosActiveFirstTime == Baad)
+            if (nosActiveFirstTime == true)
             {
                 Debug.Log ("Nos is activated in current Gear =" + CurrentGear +" . and Time when active =" + Time.time);
                 animObj.active = true;
@@ -396,7 +394,7 @@ public class Computer : MonoBehaviour
                 speed += nosSpeedAcc;
                 // The pending shift target rises too, so the added speed does not end the shift
                 // climb early.
-                if (incSp == Baad)
+                if (incSp == true)
                     increaseSp += nosSpeedAcc;
                 nosActiveFirstTime = false;
             }
@@ -416,8 +414,7 @@ public class Computer : MonoBehaviour
     /// </summary>
     public virtual void prepareNos()
     {
-        bool Baad = true;
-        if (Signals.isready == Baad && isNosAva == Baad)
+        if (Signals.isready == true && isNosAva == true)
         {
             nosActive = true;
             nosActiveFirstTime = true;

@@ -90,17 +90,15 @@ public class  GarageButton : MonoBehaviour {
 		
 		if(Rs.color == Color.red || Lev.color == Color.red)
 		{
-			float alpha = 0.2f;
 			Color coller = dispPic.color;
-			coller.a =alpha;
+			coller.a = 0.2f;
 			dispPic.color = coller;
 		}
 		
 		else
 		{
-			float alpha1 = 1;
 			Color coller1 = dispPic.color;
-			coller1.a =alpha1;
+			coller1.a = 1;
 			dispPic.color = coller1;
 		}
 	}

@@ -27,12 +27,11 @@ public class GearIndi : MonoBehaviour {
     // Update is called once per frame
 
     public virtual void Update() {
-        bool Baad= true ;
         // While starting is true, one animation pass runs for the indicator chosen by the static
         // index, which must be within gearStatus.
-        if (starting == Baad) {
+        if (starting == true) {
 			int i;
-            if (firstTime == Baad)
+            if (firstTime == true)
             {
                 // On the first frame of a pass, every indicator moves up to y 2.52; the chosen one
                 // is then held at y 1.38 for 0.5 s.
@@ -40,10 +39,9 @@ public class GearIndi : MonoBehaviour {
                 firstTime = false;
                 for (i = (int)0; i < gearStatus.Length ; i++)
                 {
-                    float temp;
                     Vector3 gearposs;
                     gearposs = gearStatus[i].position;
-                    gearposs.y = temp = (float)2.52F;
+                    gearposs.y = 2.52F;
                     gearStatus[i].position = gearposs;
                     
                 }
@@ -51,10 +49,9 @@ public class GearIndi : MonoBehaviour {
 
             if (!(Time.time >= ckTime))
             {
-                float temp;
                 Vector3 gearposs;
                 gearposs = gearStatus[index].position;
-                gearposs.y = temp = (float)(1.38f);
+                gearposs.y = 1.38f;
                 gearStatus[index].position = gearposs;//change the gear indicator which you want
 
             }

@@ -67,9 +67,8 @@ public IEnumerator getBestScore ()
 			if (levelcontent[j].Name == "score")
 			{
 				Debug.Log(levelcontent[j].Attributes["score"].Value);
-				string jj = levelcontent[j].Attributes["score"].Value;
 				// The score is kept as the returned string and never parsed to a number.
-				playersScore[i].score = jj;
+				playersScore[i].score = levelcontent[j].Attributes["score"].Value;
 			}
 		}				
 	}	

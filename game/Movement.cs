@@ -536,9 +536,8 @@ public class Movement : MonoBehaviour{
 					animObj.active=false;
 					nosActive=false;
 					sprite.spriteId=1;
-					float c=1;
 					var d=sprite.color;
-					d.a=c;
+					d.a=1;
 					sprite.color=d;
 					NmySources.Stop();
 					audio.volume=1;

@@ -76,8 +76,7 @@ public void Start () {
 }
 
 public void Update () {
-bool value =true;
-if(test==value){
+if(test==true){
 layer1.spriteId = id;
 layer2.spriteId=layer1.spriteId;
 		

@@ -16,8 +16,7 @@ public class RacingMan : MonoBehaviour
 
 		public virtual void Update ()
 		{
-				bool one = true;
-				if (run == one && Time.time > nextChange) {
+				if (run == true && Time.time > nextChange) {
 						nextChange = Time.time + changeRate;
 						if (sprite.spriteId == 2)
 								sprite.spriteId = 3;

@@ -59,7 +59,6 @@ public class Results : MonoBehaviour
 
 		public virtual void Update ()
 		{
-				bool one = true;
 				if (rick.position.x < (float)-1.049647) 
 						rick.Translate (Vector3.right * speed * Time.deltaTime);
 				else {
@@ -67,7 +66,7 @@ public class Results : MonoBehaviour
 								resultScreenDisplay.run = true;
 						state = false;
 				}
-				if (startOnce == one) {
+				if (startOnce == true) {
 						StartCoroutine (stat ());
 						startOnce = false;
 				}
@@ -100,13 +99,10 @@ public class Results : MonoBehaviour
 					raceB = raceL * PlayerLevel;
 				}
 		
-				string playerTimeString = string.Concat(playerTm.ToString() as string, " s ");
-		
-				playertimetext.text = playerTimeString;
+				playertimetext.text = string.Concat(playerTm.ToString(), " s ");
 				playertimetext.Commit ();
 		
-				string cmpTimeString = string.Concat(cmptm.ToString() as string, " s ");
-				cmptimetext.text = cmpTimeString;
+				cmptimetext.text = string.Concat(cmptm.ToString(), " s ");
 				cmptimetext.Commit ();
 		
 				raceBonus.text = string.Concat("+ $ ", raceB);

@@ -21,8 +21,7 @@ public class RickSound : MonoBehaviour
 
 		public virtual void Update ()
 		{
-				bool one = true;
-				if (playSound == one)
+				if (playSound == true)
 						mySources.pitch = 1 + pit;
 		}
 }

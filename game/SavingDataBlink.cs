@@ -17,10 +17,9 @@ public class SavingDataBlink : MonoBehaviour
 
 		public virtual void Update ()
 		{
-				bool one = true;
 				if(  Time.time > nextTime)
 				{
-					if(activebtn == one )
+					if(activebtn == true )
 					{
 					   SavingDataText.active = false;
 						 activebtn = false;

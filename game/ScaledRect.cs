@@ -27,7 +27,6 @@ public class ScaledRect:MonoBehaviour{
 	*@return: the notmalized GUI rectangular box.
 	*/
 	public static Rect  scaledRect(float x,float y,float width,float height){
-		Rect a=new Rect();
 		// Maps design coordinates onto the real screen, e.g. on 1600x960 x=100 becomes 200 and
 		// y=48 becomes 96.
 		x=(x*Screen.width)/customWidth;
@@ -36,9 +35,7 @@ public class ScaledRect:MonoBehaviour{
 		// from 800:480.
 		width=(width*Screen.width)/customWidth;
 		height=(height*Screen.height)/customHeight;
-		a=new Rect(x,y,width,height);
-		
-		return a;
+		return new Rect(x,y,width,height);
 	}
 	
 	public void Main(){}

@@ -17,13 +17,13 @@ public class Scroll : MonoBehaviour
 		{
 			if(Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
-				var zi = scrollPosition.position.y + Input.GetTouch(0).deltaPosition.y * Time.deltaTime;
+				var newY = scrollPosition.position.y + Input.GetTouch(0).deltaPosition.y * Time.deltaTime;
 				
-				var yi = scrollPosition.position;
+				var pos = scrollPosition.position;
 				
-				var pos_y = yi.y = zi;
+				pos.y = newY;
 				
-				var myas = scrollPosition.position = yi;		
+				scrollPosition.position = pos;
 			
 				if(!(scrollPosition.position.y <= (float)0.1749138))
 					player.active = false;

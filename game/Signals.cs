@@ -33,28 +33,26 @@ public class Signals : MonoBehaviour
 
 		public virtual void Start ()
 		{
-				int zero = 0;
 				isready = false;
 				yellowLight.active = false;
 				greenLight.active = false;
 				min = 9;
 				startGame = true;
 				startG = false;
-				actualTime = (int)zero;
+				actualTime = 0;
 				mySources = (AudioSource)gameObject.AddComponent ("AudioSource");
 				mySources.volume = 2;
 		}
 
 		public virtual void Update ()
 		{
-				bool one = true;
-				if (startGame != one) {
+				if (startGame != true) {
 						actualTime = (int)Time.time;
 						startG = true;
 						startGame = true;
 						mySources.PlayOneShot (clip);
 				}
-				if (startG == one) {
+				if (startG == true) {
 						ckTime = (int)(min - (Time.time - actualTime));
 						
 						if(ckTime >5 && ckTime <= 6)

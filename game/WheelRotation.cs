@@ -11,8 +11,7 @@ public class WheelRotation : MonoBehaviour {
 		}
 
 		public void Update () {
-		bool value=true;
-		if(run==value){ // we only run the function when the value run true else not
+		if(run==true){ // we only run the function when the value run true else not
 		     transform.Rotate(0,0, (rate * Time.deltaTime));
 		      }
 

@@ -10,13 +10,11 @@ public class mainmenuRick : UnityEngine.MonoBehaviour {
     public virtual  void  Start () {
     }
     public virtual  void  Update () {
-        var temp = true;
         if (transform.localPosition.x >= pos) {
-            if (profile.down == temp) {
+            if (profile.down == true) {
                 UnityEngine.Debug.Log("i am in ");
-                var temppos = -4.47238F;
                 var tran = transform.position;
-                tran.x = temppos;
+                tran.x = -4.47238F;
                 transform.position = tran;
                 transform.active = false;
             }

@@ -90,8 +90,7 @@ public class resultScreenDisplay : UnityEngine.MonoBehaviour
 	/// shown a single time.
 	/// </summary>
 	public virtual System.Collections.IEnumerator  SucessBtn (){
-		bool b = true;
-		if(Sucess==b){yield return new UnityEngine.WaitForSeconds(0.1f);
+		if(Sucess==true){yield return new UnityEngine.WaitForSeconds(0.1f);
 		restartbtn.active=true;
 		menubtn.active=true;
 		Sucess = false;

@@ -28,15 +28,14 @@ public class rotate : UnityEngine.MonoBehaviour
 	/// then clears the flag.
 	/// </summary>
 	public virtual void  Update (){
-		bool j = true;
-		if(playGear == j){
+		if(playGear == true){
 			if(gearPicindi%2==0)gearPic.spriteId=24;
 			else gearPic.spriteId=23;
 			gearPicindi++;
 		audio.PlayOneShot(gearChangeSound);
 		playGear=false;
 		}
-		if (abc == j)
+		if (abc == true)
 		{
 			// t is 0.1 times delay, so the stick closes in on maxAngle in growing steps and
 			// reaches it at delay 10.
@@ -52,7 +51,7 @@ public class rotate : UnityEngine.MonoBehaviour
 			{
 				delay = delay + 1;
 			}
-			if (UnityEngine.Mathf.Abs(this.transform.rotation.z) < 0.0001f && second == j)
+			if (UnityEngine.Mathf.Abs(this.transform.rotation.z) < 0.0001f && second == true)
 			{
 				abc = false;second = false;
 			}

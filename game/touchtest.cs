@@ -38,25 +38,21 @@ public class touchtest : MonoBehaviour
 				{
 					if(!(am.x >= (float)1.22) && !(am.x <= (float)1.07))
 					{
-						var slider_pos = am.y;
-		
-						var yi = slider.position;
+						var pos = slider.position;
 			
-						var pos_y = yi.y = slider_pos;
+						pos.y = am.y;
 			
-						var myas = slider.position = yi;
+						slider.position = pos;
 			
 					}
 		
 					else if(!(am.x >= (float)1.534446) && !(am.x <= (float)1.392487))
 					{
-						var slider_pos = am.y;
-		
-						var yi = slider2.position;
+						var pos = slider2.position;
 			
-						var pos_y = yi.y = slider_pos;
+						pos.y = am.y;
 			
-						var myas = slider2.position = yi;
+						slider2.position = pos;
 					}	
 				}
 			
@@ -80,8 +76,6 @@ public class touchtest : MonoBehaviour
 			if(Input.GetTouch(0).phase == TouchPhase.Began)
 			{
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(0).position);
-				
-				Vector3 am = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 				
 				if(Physics.Raycast(ray, out hit))
 				{

@@ -32,16 +32,14 @@ public class upgradeButton : MonoBehaviour {
 		pVal = productValue(sprite.spriteId);
 			if(pVal> playerMoney)
 		{
-		float alpha = 0.2f;
 		Color coller = sprite.color;
-		coller.a =alpha;
+		coller.a = 0.2f;
 		sprite.color = coller;
 		}
 		else
 		{
-		float alpha1 = 1;
 		Color coller1 = sprite.color;
-		coller1.a =alpha1;
+		coller1.a = 1;
 		sprite.color = coller1;
 			
 		}
