@@ -38,7 +38,7 @@ public class CompRickLift : MonoBehaviour
         }
         else {
             // With check false, the needle eases back to zero degrees.
-            Quaternion targetRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, (float)0);
+            Quaternion targetRot = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, 0f);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRot, Time.deltaTime * rotSpd);
 
         }

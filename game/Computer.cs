@@ -77,7 +77,7 @@ public class Computer : MonoBehaviour
         {
             // With ints Random.Range(1, 9) returns 1..8, so decisionVal is 10..80: plan 3 has a
             // 3/8 chance, plan 2 a 3/8 chance and plan 1 a 2/8 chance.
-            float decisionVal = (int)(Random.Range(1, 9) * (10));
+            float decisionVal = Random.Range(1, 9) * 10;
             //make the comparision simpler for the shifting so that we can decide
             //1 for NOTOK shift
             //2 for BAD shift
@@ -158,7 +158,7 @@ public class Computer : MonoBehaviour
             {
 
                 // The gain is 0.01 * acc per frame, not per second.
-                speed += (float)0.01F * acc;
+                speed += 0.01F * acc;
             }
 
             //for rotating shift lever
@@ -172,7 +172,7 @@ public class Computer : MonoBehaviour
                 if (!(speed >= increaseSp))
                 {
 
-                    speed += (float)0.01F * acc;
+                    speed += 0.01F * acc;
                 }
                 else
                     incSp = false;
@@ -197,11 +197,11 @@ public class Computer : MonoBehaviour
             // Plan 1 shifts once x passes 85% of the threshold and adds Pshift, plan 2 at 75% with
             // Gshift, plan 3 at 95% with Bshift; e.g. with a threshold of 100, plan 2 shifts past
             // x 75.
-            float geardec = (float)geardecide[(int)CurrentGear];
+            float geardec = geardecide[(int)CurrentGear];
             if (geardec == 1)
             {
 
-                if (!(((float)transform.position.x / (float)gearchnagespeed) * 100 <= 85))
+                if (!((transform.position.x / gearchnagespeed) * 100 <= 85))
                 {
                     increaseSp = speed + Pshift;
                     incSp = true;
@@ -209,29 +209,29 @@ public class Computer : MonoBehaviour
                     // The x terms cancel, so the new threshold is old threshold + GearSpeed[next
                     // gear], e.g. 100 + 150 = 250, truncated to int.
                     if (!(CurrentGear >= 5))
-                        gearchnagespeed = (int)((float)transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
+                        gearchnagespeed = (int)(transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
                 }
             }
             else if (geardec == 2)
             {
-                if (!(((float)transform.position.x / (float)gearchnagespeed) * 100 <= 75))
+                if (!((transform.position.x / gearchnagespeed) * 100 <= 75))
                 {
                     increaseSp = speed + Gshift;
                     incSp = true;
                     CurrentGear += 1;
                     if (!(CurrentGear >= 5))
-                        gearchnagespeed = (int)((float)transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
+                        gearchnagespeed = (int)(transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
                 }
             }
             else if (geardec == 3)
 
-                if (!(((float)transform.position.x / (float)gearchnagespeed) * 100 <= 95))
+                if (!((transform.position.x / gearchnagespeed) * 100 <= 95))
                 {
                     increaseSp = speed + Bshift;
                     incSp = true;
                     CurrentGear += 1;
                     if (!(CurrentGear >= 5))
-                        gearchnagespeed = (int)((float)transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
+                        gearchnagespeed = (int)(transform.position.x + GearSpeed[(int)CurrentGear] + (gearchnagespeed - transform.position.x));
                 }
 
         }//if(!(CurrentGear >= 5)) 

@@ -35,9 +35,9 @@ public class GearIndi : MonoBehaviour {
             {
                 // On the first frame of a pass, every indicator moves up to y 2.52; the chosen one
                 // is then held at y 1.38 for 0.5 s.
-                ckTime = Time.time + (float)0.5F ;
+                ckTime = Time.time + 0.5F ;
                 firstTime = false;
-                for (i = (int)0; i < gearStatus.Length ; i++)
+                for (i = 0; i < gearStatus.Length ; i++)
                 {
                     Vector3 gearposs;
                     gearposs = gearStatus[i].position;
@@ -61,9 +61,9 @@ public class GearIndi : MonoBehaviour {
                 // the flags reset for the next pass.
                 gearStatus[index].Translate(Vector3.up * speed * Time.deltaTime);
                
-                if (!(gearStatus[index].position.y <= (float)(2.5f)) ){
-                    firstTime=(bool)true;
-                    starting=(bool)false;
+                if (!(gearStatus[index].position.y <= 2.5f) ){
+                    firstTime=true;
+                    starting=false;
                 }
 
             }

@@ -59,7 +59,7 @@ public class Results : MonoBehaviour
 
 		public virtual void Update ()
 		{
-				if (rick.position.x < (float)-1.049647) 
+				if (rick.position.x < -1.049647f) 
 						rick.Translate (Vector3.right * speed * Time.deltaTime);
 				else {
 						if (state)		

@@ -25,7 +25,7 @@ public class Scroll : MonoBehaviour
 				
 				scrollPosition.position = pos;
 			
-				if(!(scrollPosition.position.y <= (float)0.1749138))
+				if(!(scrollPosition.position.y <= 0.1749138f))
 					player.active = false;
 			}
 		}

@@ -51,13 +51,13 @@ public class ScrollGui : MonoBehaviour
 
 	public virtual void OnGUI ()
 	{
-		GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), BackGround, ScaleMode.StretchToFill);
+		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), BackGround, ScaleMode.StretchToFill);
 		for (int j = 0;j < Items.Length; j++) {
 			GUI.DrawTexture (new Rect (Item_x, Item_y + j * 33 * h_ratio, 318 * w_ratio, 33 * h_ratio), Item_BackGround, ScaleMode.StretchToFill);
 			if(GUI.Button(new Rect(Item_x,Item_y + j*33*h_ratio,318*w_ratio,33*h_ratio),Items[j],Item_wording))
 				selected = j;
 		}
-		GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), OverLap, ScaleMode.StretchToFill);
+		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), OverLap, ScaleMode.StretchToFill);
 		GUI.DrawTexture (new Rect (Button_x, Button_y, 38 * w_ratio, 58 * h_ratio), Button, ScaleMode.StretchToFill);
 		GUI.Box(new Rect(500*w_ratio,500*h_ratio,600*w_ratio,100*h_ratio),"Item:"+Items[selected],Item_wording);
 		

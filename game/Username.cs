@@ -19,24 +19,24 @@ public class Username : UnityEngine.MonoBehaviour
 	bool correctLogin = false;
 	public string label = "Please Wait";
 	public string labelSt ="Please Enter a Username";
-	public float windowW = (float) 200;
-	public float windowH = (float) 300;
-	public float W = (float) 210;
-	public float H = (float) 300;
-	public float usernmaeH = (float) 55;
-	public float btnx = (float) 52;
+	public float windowW = 200;
+	public float windowH = 300;
+	public float W = 210;
+	public float H = 300;
+	public float usernmaeH = 55;
+	public float btnx = 52;
 	public float btny;
-	public float btnw = (float) 40;
-	public float btnh = (float) 26;
-	public float tx = (float) 13;
+	public float btnw = 40;
+	public float btnh = 26;
+	public float tx = 13;
 	public float ty;
-	public float tw = (float) 36;
-	public float th = (float) 10;
+	public float tw = 36;
+	public float th = 10;
 	public UnityEngine.GUIStyle style;
-	public float labelx = (float) 25;
+	public float labelx = 25;
 	public float labely;
-	public float labelw = (float) 185;
-	public float labelh = (float) 128;
+	public float labelw = 185;
+	public float labelh = 128;
 	public bool check = false;
 	public bool playerexit = false;
 	public bool runThisScript = true;
@@ -44,42 +44,42 @@ public class Username : UnityEngine.MonoBehaviour
 	public static bool isDone=false;
 	public bool showSkipbtn = true;
 	public bool showEnterbtn = true;
-	public float btnx2 = (float) 120;
+	public float btnx2 = 120;
 	public float btny2;
-	public float btnw2 = (float) 50;
-	public float btnh2 = (float) 26;
+	public float btnw2 = 50;
+	public float btnh2 = 26;
 	public UnityEngine.AudioClip audioClip;
 	public UnityEngine.AudioSource audioSource;
 	[NonSerialized]
 	public static bool closeApp=false;
-	public System.Single Swidth;
+	public float Swidth;
 	
-	public System.Single Sheight;
+	public float Sheight;
 	
-	public System.Single screenH;
+	public float screenH;
 	
-	public System.Single screenW;
+	public float screenW;
 	
-	public System.Single Sratio;
+	public float Sratio;
 	
-	public System.Single guiRatio;
+	public float guiRatio;
 	
-	public System.Single sWidth;
+	public float sWidth;
 	
 	public UnityEngine.Vector3 GUIsF;
 	
 	public UnityEngine.Texture aTexture;
-	public float labelx1 = (float) -110;
+	public float labelx1 = -110;
 	public float labely1;
-	public float labelw1 = (float) 100;
-	public float labelh1 = (float) 30;
+	public float labelw1 = 100;
+	public float labelh1 = 30;
 	/// <summary>
 	/// Scale factor against a 480-pixel-wide layout, e.g. a 960-pixel-wide screen gives guiRatio 2
 	/// and GUIsF (2, 2, 1).
 	/// </summary>
 	public virtual void  Awake (){
 		sWidth = UnityEngine.Screen.width;
-		guiRatio = (float)sWidth/480;
+		guiRatio = sWidth/480;
 		
 		GUIsF = new UnityEngine.Vector3(guiRatio, guiRatio, 1);
 	}
@@ -91,7 +91,7 @@ public class Username : UnityEngine.MonoBehaviour
 		isDone = false;
 		showSkipbtn = true;
 		showEnterbtn = true;
-		audioSource = ((object)this.gameObject.AddComponent("AudioSource")as UnityEngine.AudioSource);
+		audioSource = this.gameObject.AddComponent("AudioSource") as UnityEngine.AudioSource;
 		closeApp = false;
 		userNameWin.active=false;
 		// A stored username means registration already happened, so the window stays hidden and

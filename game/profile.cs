@@ -4,7 +4,7 @@ using System.Collections.Generic;
 [Serializable]
 public class profile : UnityEngine.MonoBehaviour
 {
-	public float speed = (float) 2;
+	public float speed = 2;
 	public UnityEngine.Transform[] buttons;
 	public UnityEngine.Transform Rick;
 	public UnityEngine.Transform RankCash;

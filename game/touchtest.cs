@@ -34,9 +34,9 @@ public class touchtest : MonoBehaviour
 				
 				Vector3 am = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 				
-				if(!(am.y >= (float)2.276) && !(am.y <= (float)0.47))
+				if(!(am.y >= 2.276f) && !(am.y <= 0.47f))
 				{
-					if(!(am.x >= (float)1.22) && !(am.x <= (float)1.07))
+					if(!(am.x >= 1.22f) && !(am.x <= 1.07f))
 					{
 						var pos = slider.position;
 			
@@ -46,7 +46,7 @@ public class touchtest : MonoBehaviour
 			
 					}
 		
-					else if(!(am.x >= (float)1.534446) && !(am.x <= (float)1.392487))
+					else if(!(am.x >= 1.534446f) && !(am.x <= 1.392487f))
 					{
 						var pos = slider2.position;
 			
