@@ -17,22 +17,22 @@ public class BackButton : MonoBehaviour
 	
 	public void saveRickshawStat() {
 		Debug.Log(" saving data ");
-		StreamWriter kk = new StreamWriter(Application.dataPath +"/r.txt");
-    	kk.WriteLine (PlayerPrefs.GetInt("RickshawFrontcol"));
-    	kk.WriteLine (PlayerPrefs.GetInt("RickshawBackcol"));
-    	kk.WriteLine (PlayerPrefs.GetInt("back"));
-    	kk.WriteLine (PlayerPrefs.GetString("backstatus"));
-    	kk.WriteLine (PlayerPrefs.GetInt("backBorder"));
-    	kk.WriteLine (PlayerPrefs.GetString("backBorderstatus"));
-    	kk.WriteLine (PlayerPrefs.GetInt("doorBorder"));
-    	kk.WriteLine (PlayerPrefs.GetString("doorBorderstatus"));
-    	kk.WriteLine (PlayerPrefs.GetInt("Motif"));
-    	kk.WriteLine (PlayerPrefs.GetString("Motifstatus"));
-    	kk.WriteLine (PlayerPrefs.GetInt("strips"));
-    	kk.WriteLine (PlayerPrefs.GetString("stripsstatus"));
+		StreamWriter writer = new StreamWriter(Application.dataPath +"/r.txt");
+    	writer.WriteLine (PlayerPrefs.GetInt("RickshawFrontcol"));
+    	writer.WriteLine (PlayerPrefs.GetInt("RickshawBackcol"));
+    	writer.WriteLine (PlayerPrefs.GetInt("back"));
+    	writer.WriteLine (PlayerPrefs.GetString("backstatus"));
+    	writer.WriteLine (PlayerPrefs.GetInt("backBorder"));
+    	writer.WriteLine (PlayerPrefs.GetString("backBorderstatus"));
+    	writer.WriteLine (PlayerPrefs.GetInt("doorBorder"));
+    	writer.WriteLine (PlayerPrefs.GetString("doorBorderstatus"));
+    	writer.WriteLine (PlayerPrefs.GetInt("Motif"));
+    	writer.WriteLine (PlayerPrefs.GetString("Motifstatus"));
+    	writer.WriteLine (PlayerPrefs.GetInt("strips"));
+    	writer.WriteLine (PlayerPrefs.GetString("stripsstatus"));
     	
     	//Save the file.
-    	kk.Close();
+    	writer.Close();
 
 	}
 }

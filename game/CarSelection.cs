@@ -38,25 +38,25 @@ public class CarSelection : MonoBehaviour {
 	public void Start () {
 		carUserPlace.currentPlace("carSelection");
 
-		int Car2;
+		int carId;
 	
 		if(PlayerPrefs.GetInt("selectedCar")!=0){
 		
-		 Car2 = PlayerPrefs.GetInt("selectedCarID");
+		 carId = PlayerPrefs.GetInt("selectedCarID");
 		 
 		 }else { 
 		 
-		 Car2=0;
+		 carId=0;
 		 
 		 }
 		 
-		layer1.spriteId =  Car2   ;              // changing the car id to layer 1
+		layer1.spriteId =  carId   ;              // changing the car id to layer 1
 		layer2.spriteId=layer1.spriteId; 
 		 
 		diskA.spriteId=layer1.spriteId;
 		diskB.spriteId=layer1.spriteId;
 		 
-		 target.SendMessage("changeWheelsPos", Car2);
+		 target.SendMessage("changeWheelsPos", carId);
 		Debug.Log("Selected car id ="+PlayerPrefs.GetInt("selectedCarID"));
 	}
 

@@ -282,9 +282,9 @@ public class Computer : MonoBehaviour
             //decision for each upgrade to upgraded or not
             float decisionValue;
             decisionValue = 0;
-            int enginelevel = PlayerPrefs.GetInt("PlayerLevel");
+            int playerLevel = PlayerPrefs.GetInt("PlayerLevel");
             Debug.Log("your level is ->" + PlayerPrefs.GetInt("PlayerLevel"));
-            Debug.Log("PlayerLevel var value is ->" + enginelevel);
+            Debug.Log("PlayerLevel var value is ->" + playerLevel);
                 decisionValue = Random.value * 100F;
                 Debug.Log("decision of engine =" + decisionValue);
                 if (!(decisionValue < decisionPercentage))
@@ -294,10 +294,10 @@ public class Computer : MonoBehaviour
                 }
                 else
                 {
-                   if((enginelevel-1)>0)
+                   if((playerLevel-1)>0)
                     {
-                    accFac += (enginelevel-1)*(engFac+(0.1f*carId));
-                    Debug.Log("your level = " + enginelevel.ToString() + " engine level of opp level-1 ");
+                    accFac += (playerLevel-1)*(engFac+(0.1f*carId));
+                    Debug.Log("your level = " + playerLevel.ToString() + " engine level of opp level-1 ");
                     }
                    else
                     {
@@ -314,10 +314,10 @@ public class Computer : MonoBehaviour
                 }
                 else
                 {
-                   if((enginelevel-1)>0)
+                   if((playerLevel-1)>0)
                     {
-                    accFac += (enginelevel-1)*(turboFac+(0.1f*carId));
-                    Debug.Log("your level = " + enginelevel.ToString() + " turbo level of opp level-1 ");
+                    accFac += (playerLevel-1)*(turboFac+(0.1f*carId));
+                    Debug.Log("your level = " + playerLevel.ToString() + " turbo level of opp level-1 ");
                     }
                    else
                     {
@@ -334,10 +334,10 @@ public class Computer : MonoBehaviour
                 }
                 else
                 {
-                   if((enginelevel-1)>0)
+                   if((playerLevel-1)>0)
                     {
-                    accFac += (enginelevel-1)*(wheelfac+(0.1f*carId));
-                    Debug.Log("your level = " + enginelevel.ToString() + " wheel level of opp level-1 ");
+                    accFac += (playerLevel-1)*(wheelfac+(0.1f*carId));
+                    Debug.Log("your level = " + playerLevel.ToString() + " wheel level of opp level-1 ");
                     }
                    else
                     {
@@ -354,10 +354,10 @@ public class Computer : MonoBehaviour
                 }
                 else
                 {
-                   if((enginelevel-1)>0)
+                   if((playerLevel-1)>0)
                     {
-                    accFac += (enginelevel-1)*(intakefac+(0.1f*carId));
-                    Debug.Log("your level = " + enginelevel.ToString() + " Intake level of opp level-1 "  );
+                    accFac += (playerLevel-1)*(intakefac+(0.1f*carId));
+                    Debug.Log("your level = " + playerLevel.ToString() + " Intake level of opp level-1 "  );
                     }
                    else
                     {

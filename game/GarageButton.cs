@@ -23,12 +23,12 @@ public class  GarageButton : MonoBehaviour {
 		DetailUpdate(2);
 		first = true;
 		
-		Color colorChane = new Color();
-		colorChane.r = PlayerPrefs.GetFloat("colR" + PlayerPrefs.GetInt("selectedCarID"));
-		colorChane.g = PlayerPrefs.GetFloat("colG" + PlayerPrefs.GetInt("selectedCarID"));
-		colorChane.b = PlayerPrefs.GetFloat("colB" + PlayerPrefs.GetInt("selectedCarID"));
-		colorChane.a = 1;
-		layer2.color = colorChane;
+		Color col = new Color();
+		col.r = PlayerPrefs.GetFloat("colR" + PlayerPrefs.GetInt("selectedCarID"));
+		col.g = PlayerPrefs.GetFloat("colG" + PlayerPrefs.GetInt("selectedCarID"));
+		col.b = PlayerPrefs.GetFloat("colB" + PlayerPrefs.GetInt("selectedCarID"));
+		col.a = 1;
+		layer2.color = col;
 	}
 	
 	
@@ -90,16 +90,16 @@ public class  GarageButton : MonoBehaviour {
 		
 		if(Rs.color == Color.red || Lev.color == Color.red)
 		{
-			Color coller = dispPic.color;
-			coller.a = 0.2f;
-			dispPic.color = coller;
+			Color col = dispPic.color;
+			col.a = 0.2f;
+			dispPic.color = col;
 		}
 		
 		else
 		{
-			Color coller1 = dispPic.color;
-			coller1.a = 1;
-			dispPic.color = coller1;
+			Color col = dispPic.color;
+			col.a = 1;
+			dispPic.color = col;
 		}
 	}
 	

@@ -51,24 +51,24 @@ public IEnumerator getBestScore ()
 	// into the local variable
 	// A reply that is not XML leaves the board as it is.
 	try { xmlDoc.LoadXml(www.data); } catch (System.Xml.XmlException) { yield break; }
-	System.Xml.XmlNodeList levelsList = xmlDoc.GetElementsByTagName("player");
-	Debug.Log(levelsList.Count);
-	totalentries = levelsList.Count;
+	System.Xml.XmlNodeList players = xmlDoc.GetElementsByTagName("player");
+	Debug.Log(players.Count);
+	totalentries = players.Count;
 	// More than ten player elements would index past playersScore.
-	for (int i = 0; i < levelsList.Count; i++)
+	for (int i = 0; i < players.Count; i++)
 	{
-		Debug.Log(levelsList[i].Attributes["username"].Value);
+		Debug.Log(players[i].Attributes["username"].Value);
 		// The name comes from the player element's username attribute, and the score from the
 		// score attribute of its score child.
-		playersScore[i].name = levelsList[i].Attributes["username"].Value;
-		System.Xml.XmlNodeList levelcontent = levelsList[i].ChildNodes;
-		for (int j=0; j < levelcontent.Count; j++)
+		playersScore[i].name = players[i].Attributes["username"].Value;
+		System.Xml.XmlNodeList playerContent = players[i].ChildNodes;
+		for (int j=0; j < playerContent.Count; j++)
 		{
-			if (levelcontent[j].Name == "score")
+			if (playerContent[j].Name == "score")
 			{
-				Debug.Log(levelcontent[j].Attributes["score"].Value);
+				Debug.Log(playerContent[j].Attributes["score"].Value);
 				// The score is kept as the returned string and never parsed to a number.
-				playersScore[i].score = levelcontent[j].Attributes["score"].Value;
+				playersScore[i].score = playerContent[j].Attributes["score"].Value;
 			}
 		}				
 	}	

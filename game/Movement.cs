@@ -256,10 +256,10 @@ public class Movement : MonoBehaviour{
 				speedoMeterdisplay();
 				if(nosActive==true)
 				{
-					var a=sprite.color.a+(duration*Time.deltaTime*6);
-					var b=sprite.color;
-					b.a=a;
-					sprite.color=b;
+					var alpha=sprite.color.a+(duration*Time.deltaTime*6);
+					var col=sprite.color;
+					col.a=alpha;
+					sprite.color=col;
 					if(sprite.color.a<.2f)
 						duration=.5f;
 					else if(sprite.color.a>.9f)
@@ -536,9 +536,9 @@ public class Movement : MonoBehaviour{
 					animObj.active=false;
 					nosActive=false;
 					sprite.spriteId=1;
-					var d=sprite.color;
-					d.a=1;
-					sprite.color=d;
+					var col=sprite.color;
+					col.a=1;
+					sprite.color=col;
 					NmySources.Stop();
 					audio.volume=1;
 				}
@@ -593,23 +593,23 @@ public void speedoMeterdisplay()
 		
 		public void applyUpgrades()
 		{
-			int intg;
-			intg=PlayerPrefs.GetInt("selectedCarID");
+			int carId;
+			carId=PlayerPrefs.GetInt("selectedCarID");
 			
-			Debug.Log(" Car Id = "+intg);
+			Debug.Log(" Car Id = "+carId);
 			
-			if(PlayerPrefs.GetInt("NosLevel"+intg)>1)
+			if(PlayerPrefs.GetInt("NosLevel"+carId)>1)
 			{
 			isNosAva=true;
 			nosBtn.active=true;
 			Debug.Log(" i am in ungrade Nos ");
-				if(PlayerPrefs.GetInt("NosLevel"+intg)==3)
+				if(PlayerPrefs.GetInt("NosLevel"+carId)==3)
 				{
-					nosPeriod+=(1*cars[intg].nos);
+					nosPeriod+=(1*cars[carId].nos);
 				}
-				else if(PlayerPrefs.GetInt("NosLevel"+intg)==4)
+				else if(PlayerPrefs.GetInt("NosLevel"+carId)==4)
 				{
-					nosPeriod+=(2*cars[intg].nos);
+					nosPeriod+=(2*cars[carId].nos);
 				}
 			}
 			else
@@ -619,30 +619,30 @@ public void speedoMeterdisplay()
 				sprite.spriteId=1;
 			}
 			
-			if(PlayerPrefs.GetInt("EngineLevel"+intg)>1)
+			if(PlayerPrefs.GetInt("EngineLevel"+carId)>1)
 			{
-				Debug.Log(" my engine level ="+PlayerPrefs.GetInt("EngineLevel"+intg));
-			accFac+=((PlayerPrefs.GetInt("EngineLevel"+intg)-1)*cars[intg].engine);
+				Debug.Log(" my engine level ="+PlayerPrefs.GetInt("EngineLevel"+carId));
+			accFac+=((PlayerPrefs.GetInt("EngineLevel"+carId)-1)*cars[carId].engine);
 			}
-			if(PlayerPrefs.GetInt("TurboLevel"+intg)>1)
+			if(PlayerPrefs.GetInt("TurboLevel"+carId)>1)
 			{
-			Debug.Log(" my TurboLevel level ="+PlayerPrefs.GetInt("TurboLevel"+intg));
+			Debug.Log(" my TurboLevel level ="+PlayerPrefs.GetInt("TurboLevel"+carId));
 			Turbo.active=true;
-			accFac+=((PlayerPrefs.GetInt("TurboLevel"+intg)-1)*cars[intg].turbo);
+			accFac+=((PlayerPrefs.GetInt("TurboLevel"+carId)-1)*cars[carId].turbo);
 			}
 			else
 			{
 			Turbo.active=false;
 			}
-			if(PlayerPrefs.GetInt("WheelLevel"+intg)>1)
+			if(PlayerPrefs.GetInt("WheelLevel"+carId)>1)
 			{
-			Debug.Log(" my Wheel Level level ="+PlayerPrefs.GetInt("WheelLevel"+intg));
-			accFac+=((PlayerPrefs.GetInt("WheelLevel"+intg)-1)*cars[intg].wheel);
+			Debug.Log(" my Wheel Level level ="+PlayerPrefs.GetInt("WheelLevel"+carId));
+			accFac+=((PlayerPrefs.GetInt("WheelLevel"+carId)-1)*cars[carId].wheel);
 			}
-			if(PlayerPrefs.GetInt("IntakeLevel"+intg)>1)
+			if(PlayerPrefs.GetInt("IntakeLevel"+carId)>1)
 			{
-			Debug.Log(" my Intake Level level ="+PlayerPrefs.GetInt("IntakeLevel"+intg));
-			accFac+=((PlayerPrefs.GetInt("IntakeLevel"+intg)-1)*cars[intg].intake);
+			Debug.Log(" my Intake Level level ="+PlayerPrefs.GetInt("IntakeLevel"+carId));
+			accFac+=((PlayerPrefs.GetInt("IntakeLevel"+carId)-1)*cars[carId].intake);
 			}
 		}
 }

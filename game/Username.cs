@@ -159,8 +159,8 @@ public class Username : UnityEngine.MonoBehaviour
 		
 		// Any error element in the reply counts as a taken name. Both buttons come back so the
 		// player can retry or skip.
-		System.Xml.XmlNodeList levelsList = xmlDoc.GetElementsByTagName("error");
-		if(levelsList.Count>0){
+		System.Xml.XmlNodeList errors = xmlDoc.GetElementsByTagName("error");
+		if(errors.Count>0){
 				label = "Already Exits, Try again";
 				statusText.text= label;
 				statusText.Commit();

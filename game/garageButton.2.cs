@@ -101,8 +101,8 @@ public class garageButton : MonoBehaviour {
 	}
 	public void changebuttonSprite(string nameSprite,int ID)
 	{
-		tk2dSprite tk2 = (tk2dSprite)this.transform.GetComponent("tk2dSprite");
-		tk2.spriteId = ID;
+		tk2dSprite buttonSprite = (tk2dSprite)this.transform.GetComponent("tk2dSprite");
+		buttonSprite.spriteId = ID;
 		button.buttonUpSprite = nameSprite;
 		button.buttonDownSprite = nameSprite;
 		button.buttonPressedSprite = nameSprite;

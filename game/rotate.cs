@@ -8,7 +8,7 @@ public class rotate : UnityEngine.MonoBehaviour
 	[NonSerialized]
 	public static int delay = 1;
 	[NonSerialized]
-	public static bool abc = false;
+	public static bool swinging = false;
 	public bool second = false;
 	public UnityEngine.AudioClip gearChangeSound;
 	[NonSerialized]
@@ -21,7 +21,7 @@ public class rotate : UnityEngine.MonoBehaviour
 	public virtual void  Start (){
 		maxAngle = -20;
 		delay = 1;
-		abc = false;
+		swinging = false;
 	}
 	/// <summary>
 	/// playGear is a one-shot flag. Each shift alternates sprites 24 and 23, plays the sound once,
@@ -35,12 +35,12 @@ public class rotate : UnityEngine.MonoBehaviour
 		audio.PlayOneShot(gearChangeSound);
 		playGear=false;
 		}
-		if (abc == true)
+		if (swinging == true)
 		{
 			// t is 0.1 times delay, so the stick closes in on maxAngle in growing steps and
 			// reaches it at delay 10.
-			float a = UnityEngine.Mathf.LerpAngle(minAngle, maxAngle, 2 * delay * 0.05f);
-			this.transform.eulerAngles = new UnityEngine.Vector3(0, 0, a);
+			float angle = UnityEngine.Mathf.LerpAngle(minAngle, maxAngle, 2 * delay * 0.05f);
+			this.transform.eulerAngles = new UnityEngine.Vector3(0, 0, angle);
 			// -0.1736482 is the quaternion z for -20 degrees (sin of -10 degrees). At that angle
 			// (within float rounding) the stick swings back toward 0.
 			if (UnityEngine.Mathf.Abs(this.transform.rotation.z + 0.1736482f) < 0.0001f)
@@ -53,7 +53,7 @@ public class rotate : UnityEngine.MonoBehaviour
 			}
 			if (UnityEngine.Mathf.Abs(this.transform.rotation.z) < 0.0001f && second == true)
 			{
-				abc = false;second = false;
+				swinging = false;second = false;
 			}
 		}
 		

@@ -32,25 +32,25 @@ public class touchtest : MonoBehaviour
 			{
 				Ray ray = camera.ScreenPointToRay(Input.GetTouch(0).position);
 				
-				Vector3 am = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector3 touchPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 				
-				if(!(am.y >= 2.276f) && !(am.y <= 0.47f))
+				if(!(touchPoint.y >= 2.276f) && !(touchPoint.y <= 0.47f))
 				{
-					if(!(am.x >= 1.22f) && !(am.x <= 1.07f))
+					if(!(touchPoint.x >= 1.22f) && !(touchPoint.x <= 1.07f))
 					{
 						var pos = slider.position;
 			
-						pos.y = am.y;
+						pos.y = touchPoint.y;
 			
 						slider.position = pos;
 			
 					}
 		
-					else if(!(am.x >= 1.534446f) && !(am.x <= 1.392487f))
+					else if(!(touchPoint.x >= 1.534446f) && !(touchPoint.x <= 1.392487f))
 					{
 						var pos = slider2.position;
 			
-						pos.y = am.y;
+						pos.y = touchPoint.y;
 			
 						slider2.position = pos;
 					}	

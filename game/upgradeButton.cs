@@ -32,15 +32,15 @@ public class upgradeButton : MonoBehaviour {
 		pVal = productValue(sprite.spriteId);
 			if(pVal> playerMoney)
 		{
-		Color coller = sprite.color;
-		coller.a = 0.2f;
-		sprite.color = coller;
+		Color col = sprite.color;
+		col.a = 0.2f;
+		sprite.color = col;
 		}
 		else
 		{
-		Color coller1 = sprite.color;
-		coller1.a = 1;
-		sprite.color = coller1;
+		Color col = sprite.color;
+		col.a = 1;
+		sprite.color = col;
 			
 		}
 		}
