@@ -1,9 +1,4 @@
 using System;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Xml.XPath;
-using System.Xml.Xsl;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
