@@ -73,7 +73,7 @@ public class Computer : MonoBehaviour
         //for the first gear it will be 0 ,accept it.
         geardecide[0] = 0;
          animObj .active= false;
-        for (int i = 1; i < 5; i++)
+        for (int i = 1; i < geardecide.Length; i++)
         {
             // With ints Random.Range(1, 9) returns 1..8, so decisionVal is 10..80: plan 3 has a
             // 3/8 chance, plan 2 a 3/8 chance and plan 1 a 2/8 chance.
@@ -94,7 +94,7 @@ public class Computer : MonoBehaviour
             {
                 geardecide[i] = 1;
             }
-        }//for (int i = 1; i < 5; i++)
+        }//for (int i = 1; i < geardecide.Length; i++)
         increaseSp = 0;
         incSp = false;
         compTimer = 0;

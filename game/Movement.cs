@@ -130,7 +130,7 @@ public class Movement : MonoBehaviour{
 		 public void carsData()
 		 {
 		 cars=new carspec[5];
-		 for(var i=0;i<5;i++)
+		 for(var i=0;i<cars.Length;i++)
 		 {
 		 
 		 cars[i]=new carspec();

@@ -12,7 +12,7 @@ public class carbuttonSelection : MonoBehaviour {
 	public void Start () {
 	btnPressed= new bool[5];
 	int i;
-	       for(i=0; i<5; i++){
+	       for(i=0; i<btnPressed.Length; i++){
 	       // initially all are false 
 		btnPressed[i]=false;
 		}
@@ -72,7 +72,7 @@ public class carbuttonSelection : MonoBehaviour {
 	public void Restbtns(int j){   // reset all other buttons
 
 	int i;
-	       for(i=0; i<5; i++){
+	       for(i=0; i<btnPressed.Length; i++){
 		   if(i!=j){btnPressed[i]=false;}
 		   }
 
