@@ -9,9 +9,9 @@ public class ComputerRickshaw : MonoBehaviour
 		public int spriteId;
 		public GameObject smallRick;
 		public tk2dSprite rickbackborder;
-		public tk2dSprite rickdoorBorder = default(tk2dSprite);
-		public tk2dSprite rickMotif = default(tk2dSprite);
-		public tk2dSprite rickStrips = default(tk2dSprite);
+		public tk2dSprite rickdoorBorder;
+		public tk2dSprite rickMotif;
+		public tk2dSprite rickStrips;
 		[System.NonSerialized]
 		public static int rickFSpriteId;
 		[System.NonSerialized]

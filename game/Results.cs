@@ -74,7 +74,7 @@ public class Results : MonoBehaviour
 		
 		public virtual IEnumerator stat ()
 		{
-				int raceB = default(int);
+				int raceB;
 				
 				//updating the total races done
 				PlayerPrefs.SetInt("totalRaces", 1 + PlayerPrefs.GetInt("totalRaces"));

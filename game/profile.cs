@@ -71,7 +71,7 @@ public class profile : UnityEngine.MonoBehaviour
 		Tcash.Commit();
 		Ptiltle.text = UnityEngine.PlayerPrefs.GetString("username");
 		Ptiltle.Commit();
-		int Req = default(int);
+		int Req;
 		// Level 3 has no further XP target. Levels outside 1 to 3 leave Rank's text as it was.
 		if(UnityEngine.PlayerPrefs.GetInt("PlayerLevel")==1){Rank.text = "Beginner";Req = 13500;experienceReq.text = Req.ToString()+" XP";experienceReq.Commit();}
 			else if(UnityEngine.PlayerPrefs.GetInt("PlayerLevel")==2){Rank.text = "Intermediate";Req = 31500;experienceReq.text = Req.ToString()+" XP";experienceReq.Commit();}
