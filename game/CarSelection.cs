@@ -64,7 +64,7 @@ public class CarSelection : MonoBehaviour {
 	
 		if (PlayerPrefs.GetInt ("car" +layer1.spriteId+"Buy")==0){    // checking if the car is bought or not
 		
-               userMoney.text = ""+"$ "+PlayerPrefs.GetInt("totalMoney");  // update the user money
+               userMoney.text = "$ "+PlayerPrefs.GetInt("totalMoney");  // update the user money
                userMoney.Commit();
 	
 		userTag.active=true;

@@ -36,8 +36,8 @@ public tk2dSprite sprite;
 
 	public void Start () {
 	
-		 carMoney.text = ""+"$ "+CarValue[carLayer1.spriteId].ToString();
-		 carMoneyRed.text = ""+"$ "+CarValue[carLayer1.spriteId].ToString();
+		 carMoney.text = "$ "+CarValue[carLayer1.spriteId].ToString();
+		 carMoneyRed.text = "$ "+CarValue[carLayer1.spriteId].ToString();
 		 
 		 if (PlayerPrefs.GetInt("totalMoney")<CarValue[carLayer1.spriteId]){
 		 carMoney.color=Color.red;
@@ -70,12 +70,12 @@ public tk2dSprite sprite;
 		 wheel_F.localPosition = posF;
 
 		
-		 carMoney.text = ""+"$ "+CarValue[spriteId].ToString();
+		 carMoney.text = "$ "+CarValue[spriteId].ToString();
 		 
 		 
 		 
 		 
-		 carMoneyRed.text = ""+"$ "+CarValue[sprite.spriteId].ToString();
+		 carMoneyRed.text = "$ "+CarValue[sprite.spriteId].ToString();
 		 
 		 if (PlayerPrefs.GetInt("totalMoney")<CarValue[sprite.spriteId]){
 		 carMoney.color=Color.red;
