@@ -126,7 +126,6 @@ public class Computer : MonoBehaviour
     }
     public virtual void Update()
     {
-        float tempSpeed = speed;
         if (Signals.isready == true)
         {
 
